@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Reflection;
+using System.Web.Security;
 using Locadora.BLL;
 using Locadora.TOB;
 using Mono.Data.Sqlite;
@@ -26,6 +28,13 @@ namespace Locadora.Tests
             ClientSettingsSection section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/Locadora.TOB.Properties.Settings");
             foreach (SettingElement setting in section.Settings)
                 settings[setting.Name] = setting.Value.ValueXml.InnerText;
+
+            // Membership's first use hands ConfigurationManager over to System.Web's configuration,
+            // which hides App.config outside a web host: it is loaded here and App.config put back.
+            FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object appConfig = configSystem.GetValue(null);
+            Membership.Provider.ToString();
+            configSystem.SetValue(null, appConfig);
         }
 
         protected BancoDeTeste()

@@ -439,7 +439,7 @@ namespace MvcMembership.Controllers
                 InsertError error = new InsertError();
                 error.ErrorMessage = ex.Message;
                 TempData["error"] = error;
-                return RedirectToAction("Devolver/" + id + "?coLocacao=" + coLocacao);
+                return RedirectToAction("Devolver", new { id = id, coLocacao = coLocacao });
             }
             
         }
