@@ -83,5 +83,18 @@ namespace Locadora.Tests
             Assert.Equal(new[] { "A:1", "B:2" }, DvdBLL.GetClouds().Select(p => p.Key + ":" + p.Value).OrderBy(s => s));
             Assert.Equal(new[] { "A" }, new DvdBLL().ListarByCoUsuario(membro.CO_USUARIO).Select(d => d.DS_TITULO));
         }
+    
+
+        [Fact]
+        public void GetYouTubeVideo_busca_o_trailer_pelo_titulo()
+        {
+            using (ServidorLocal.YouTubeFeed())
+            {
+                string video = new DvdBLL().GetYouTubeVideo("cidade de deus");
+                Assert.Contains("<embed src=\"http://www.youtube.com/v/ioUE_5wpg_E&rel=1\"", video);
+                Assert.Contains("Cidade de Deus - Trailer", video);
+                Assert.Equal("", new DvdBLL().GetYouTubeVideo("Filme que não existe"));
+            }
+        }
     }
 }

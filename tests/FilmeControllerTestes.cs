@@ -272,7 +272,7 @@ namespace Locadora.Tests
             TB_DVD dvd = NovoDvd(dono, "Se7en");
             TB_LOCACAO locacao = Emprestar(dvd);
 
-            using (new ReceptorSmtp(2525))
+            using (ServidorLocal.ReceptorSmtp())
                 Assert.Equal("Solicitacao", Assert.IsType<RedirectToRouteResult>(Filme(dono).NaoAprovar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO)).RouteValues["action"]);
 
             Assert.Equal((int)Enumeracao.SituacaoLocacao.Negado, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);

@@ -34,7 +34,7 @@ namespace Locadora.Tests
             TB_LOCACAO locacao = LocacaoBLL.ListarByDvd(dvd.CO_SEQ_DVD)[0];
 
             string recebido;
-            using (ReceptorSmtp receptor = new ReceptorSmtp(2525))
+            using (ServidorLocal receptor = ServidorLocal.ReceptorSmtp())
             {
                 new LocacaoBLL().NaoAprovar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO, dono, membro);
                 recebido = receptor.Recebido();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Text;
 using Locadora.TOB;
@@ -331,7 +332,7 @@ namespace Locadora.BLL
 
         public string GetYouTubeVideo(string filme)
         {
-            string feedUrl = "http://gdata.youtube.com/feeds/videos?q=" + filme;
+            string feedUrl = (ConfigurationManager.AppSettings["YouTubeFeedUrl"] ?? "http://gdata.youtube.com/feeds/videos?q=") + filme;
 
             AtomFeed feed = this.GetFeed(feedUrl, 1, 1);
             return this.DisplayFeed(feed);

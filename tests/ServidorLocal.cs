@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -7,17 +8,27 @@ using System.Threading;
 namespace Locadora.Tests
 {
     /// <summary>
-    /// The local SMTP receiver of shared/DESIGN.md (Python's DebuggingServer) on the port that
-    /// App.config's mailSettings name; Recebido holds what it printed.
+    /// A local server that a test starts and stops: the SMTP receiver of shared/DESIGN.md or the
+    /// stand-in video feed, on the port that App.config names; Recebido holds what it printed.
     /// </summary>
-    public sealed class ReceptorSmtp : IDisposable
+    public sealed class ServidorLocal : IDisposable
     {
         private readonly Process processo;
         private readonly StringBuilder saida = new StringBuilder();
 
-        public ReceptorSmtp(int porta)
+        public static ServidorLocal ReceptorSmtp()
         {
-            processo = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + porta)
+            return new ServidorLocal("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:", 2525);
+        }
+
+        public static ServidorLocal YouTubeFeed()
+        {
+            return new ServidorLocal("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "YouTubeFeed.exe") + " 127.0.0.1:", 8091);
+        }
+
+        private ServidorLocal(string programa, string argumentos, int porta)
+        {
+            processo = Process.Start(new ProcessStartInfo(programa, argumentos + porta)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
