@@ -21,6 +21,7 @@ for db in DB_S_LOCDVD.sdf:DB_S_LOCDVD.sql aspnetdb.sqlite:aspnetdb.sql; do
 done
 
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
+trap 'exit 130' INT TERM
 python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2526 >> "$root/App_Data/mail.log" 2>/dev/null &
 mono ../stubs/YouTubeFeed/bin/Debug/net48/YouTubeFeed.exe 127.0.0.1:8081 &
 fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:$FASTCGI_PORT &
