@@ -60,18 +60,25 @@ namespace Locadora.BLL.DAL
             return Retorno(dc, dc.TB_LOCACAOs.Where(c => c.CO_USUARIO == idUsuario));
         }
 
+        /// <summary>
+        /// A member's current loans: the rentals asked for or lent.
+        /// </summary>
+        private static IQueryable<TB_LOCACAO> LocadoByUsuario(DataClassesDataContext dc, string idUsuario)
+        {
+            return dc.TB_LOCACAOs.Where(c => c.CO_USUARIO == idUsuario
+                                             && (c.ST_LOCACAO == Solicitado || c.ST_LOCACAO == Aceito));
+        }
+
         internal static List<TB_LOCACAO> ListarLocadoByUsuario(string idUsuario)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            return Retorno(dc, dc.TB_LOCACAOs.Where(c => c.CO_USUARIO == idUsuario
-                                                         && (c.ST_LOCACAO == Solicitado || c.ST_LOCACAO == Aceito)));
+            return Retorno(dc, LocadoByUsuario(dc, idUsuario));
         }
 
         internal static List<LocacaoTOB> IqueryableListarLocadoByUsuario(string idUsuario)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            return Retorno(dc, SelectLocacaoTOB(dc.TB_LOCACAOs.Where(c => c.CO_USUARIO == idUsuario
-                                                                          && (c.ST_LOCACAO == Solicitado || c.ST_LOCACAO == Aceito))));
+            return Retorno(dc, SelectLocacaoTOB(LocadoByUsuario(dc, idUsuario)));
         }
 
         internal static List<TB_LOCACAO> ListarByDvd(decimal idDvd)
