@@ -192,11 +192,18 @@ namespace Locadora.Tests
         {
             TB_DVD dvd = NovoDvd(dono, "Se7en");
             TB_LOCACAO locacao = Emprestar(dvd);
+            TB_LOCACAO outra = Emprestar(NovoDvd(dono, "Outro"));
 
-            RedirectToRouteResult erro = Assert.IsType<RedirectToRouteResult>(Filme(membro).Devolve(dvd.CO_SEQ_DVD, "", "5", membro.CO_USUARIO, "", locacao.CO_SEQ_LOCACAO, 1));
+            // The rental is another disc's: the return fails after the disc is written, and nothing stays.
+            RedirectToRouteResult erro = Assert.IsType<RedirectToRouteResult>(Filme(membro).Devolve(dvd.CO_SEQ_DVD, "Tenso", "5", membro.CO_USUARIO, "3", outra.CO_SEQ_LOCACAO, 1));
             Assert.Equal("Devolver", erro.RouteValues["action"]);
             Assert.Equal(dvd.CO_SEQ_DVD, erro.RouteValues["id"]);
-            Assert.Equal(locacao.CO_SEQ_LOCACAO, erro.RouteValues["coLocacao"]);
+            Assert.Equal(outra.CO_SEQ_LOCACAO, erro.RouteValues["coLocacao"]);
+            TB_DVD intacto = DvdBLL.Listar(dvd.CO_SEQ_DVD);
+            Assert.Equal(3, intacto.NU_NOTA);
+            Assert.Equal(1, intacto.NU_QUANTIDADE);
+            Assert.True(intacto.FL_LOCADO);
+            Assert.Equal((int)Enumeracao.SituacaoLocacao.Solicitado, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);
 
             RedirectToRouteResult ok = Assert.IsType<RedirectToRouteResult>(Filme(membro).Devolve(dvd.CO_SEQ_DVD, "Tenso", "5", membro.CO_USUARIO, "3", locacao.CO_SEQ_LOCACAO, 1));
             Assert.Equal("Pesquisar", ok.RouteValues["action"]);

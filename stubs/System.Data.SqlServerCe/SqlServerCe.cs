@@ -1,10 +1,14 @@
 // Stand-in for SQL Server Compact 3.5's ADO.NET provider (System.Data.SqlServerCe), which does not
 // exist on Mono/Linux. LINQ to SQL asks DbProviderFactories for the invariant
 // "System.Data.SqlServerCe.3.5" when the database file ends in .sdf; these classes answer over
-// Mono.Data.Sqlite, and the .sdf file is an SQLite file. See shared/DESIGN.md.
+// Mono.Data.Sqlite, and the .sdf file is an SQLite file. Inside a TransactionScope every connection
+// enlisted in the transaction runs on one shared SQLite connection and transaction, which commits or
+// rolls back with the scope; outside one each statement commits on its own. See shared/DESIGN.md.
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using System.Transactions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -22,6 +26,7 @@ namespace System.Data.SqlServerCe
     {
         private string connectionString = "";
         internal readonly SqliteConnection Inner = new SqliteConnection();
+        private SharedTransaction shared;
 
         public SqlCeConnection() { }
         public SqlCeConnection(string connectionString) { ConnectionString = connectionString; }
@@ -45,8 +50,14 @@ namespace System.Data.SqlServerCe
         public override void Open() { Inner.Open(); }
         public override void Close() { Inner.Close(); }
 
-        // Each statement commits on its own; the connection takes no part in an ambient transaction.
-        public override void EnlistTransaction(System.Transactions.Transaction transaction) { }
+        /// <summary>The SQLite connection that statements run on: while enlisted, the transaction's shared one.</summary>
+        internal SqliteConnection Sqlite { get { return shared != null && !shared.Ended ? shared.Connection : Inner; } }
+
+        // LINQ to SQL enlists the connection when it opens inside a TransactionScope.
+        public override void EnlistTransaction(System.Transactions.Transaction transaction)
+        {
+            shared = transaction == null ? null : SharedTransaction.For(transaction, Inner.ConnectionString);
+        }
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
@@ -60,6 +71,70 @@ namespace System.Data.SqlServerCe
             if (disposing)
                 Inner.Dispose();
             base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>
+    /// One SQLite connection and transaction for all the connections enlisted in one transaction
+    /// (two SQLite connections writing in open transactions lock each other); a volatile enlistment
+    /// commits or rolls it back with the transaction, and closes it.
+    /// </summary>
+    internal sealed class SharedTransaction : IEnlistmentNotification
+    {
+        private static readonly Dictionary<string, SharedTransaction> open = new Dictionary<string, SharedTransaction>();
+
+        private readonly string key;
+        internal readonly SqliteConnection Connection;
+        private readonly SqliteTransaction transaction;
+        internal bool Ended;
+
+        private SharedTransaction(string key, string connectionString)
+        {
+            this.key = key;
+            Connection = new SqliteConnection(connectionString);
+            Connection.Open();
+            transaction = Connection.BeginTransaction();
+        }
+
+        internal static SharedTransaction For(System.Transactions.Transaction transaction, string connectionString)
+        {
+            string key = transaction.TransactionInformation.LocalIdentifier + "|" + connectionString;
+            lock (open)
+            {
+                SharedTransaction shared;
+                if (!open.TryGetValue(key, out shared))
+                {
+                    shared = new SharedTransaction(key, connectionString);
+                    transaction.EnlistVolatile(shared, EnlistmentOptions.None);
+                    open.Add(key, shared);
+                }
+                return shared;
+            }
+        }
+
+        public void Prepare(PreparingEnlistment preparingEnlistment) { preparingEnlistment.Prepared(); }
+
+        public void Commit(Enlistment enlistment)
+        {
+            try { transaction.Commit(); }
+            finally { End(enlistment); }
+        }
+
+        public void Rollback(Enlistment enlistment)
+        {
+            try { transaction.Rollback(); }
+            finally { End(enlistment); }
+        }
+
+        public void InDoubt(Enlistment enlistment) { End(enlistment); }
+
+        private void End(Enlistment enlistment)
+        {
+            Ended = true;
+            lock (open)
+                open.Remove(key);
+            Connection.Dispose();
+            enlistment.Done();
         }
     }
 
@@ -137,6 +212,17 @@ namespace System.Data.SqlServerCe
             }
         }
 
+        /// <summary>The inner command, on the connection's shared SQLite connection while it is enlisted.</summary>
+        private SqliteCommand Sqlite
+        {
+            get
+            {
+                if (connection != null && transaction == null && inner.Connection != connection.Sqlite)
+                    inner.Connection = connection.Sqlite;
+                return inner;
+            }
+        }
+
         protected override DbTransaction DbTransaction
         {
             get { return transaction; }
@@ -151,12 +237,12 @@ namespace System.Data.SqlServerCe
         protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
         public override void Cancel() { inner.Cancel(); }
         public override void Prepare() { inner.Prepare(); }
-        public override int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
-        public override object ExecuteScalar() { return inner.ExecuteScalar(); }
+        public override int ExecuteNonQuery() { return Sqlite.ExecuteNonQuery(); }
+        public override object ExecuteScalar() { return Sqlite.ExecuteScalar(); }
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            return new SqlCeDataReader(inner.ExecuteReader(behavior));
+            return new SqlCeDataReader(Sqlite.ExecuteReader(behavior));
         }
 
         protected override void Dispose(bool disposing)
