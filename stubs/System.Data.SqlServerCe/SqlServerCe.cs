@@ -99,17 +99,18 @@ namespace System.Data.SqlServerCe
         internal static SharedTransaction For(System.Transactions.Transaction transaction, string connectionString)
         {
             string key = transaction.TransactionInformation.LocalIdentifier + "|" + connectionString;
+            SharedTransaction shared;
             lock (open)
+                open.TryGetValue(key, out shared);
+            if (shared == null)
             {
-                SharedTransaction shared;
-                if (!open.TryGetValue(key, out shared))
-                {
-                    shared = new SharedTransaction(key, connectionString);
-                    transaction.EnlistVolatile(shared, EnlistmentOptions.None);
+                // Begun outside the lock: it waits while another transaction writes.
+                shared = new SharedTransaction(key, connectionString);
+                transaction.EnlistVolatile(shared, EnlistmentOptions.None);
+                lock (open)
                     open.Add(key, shared);
-                }
-                return shared;
             }
+            return shared;
         }
 
         public void Prepare(PreparingEnlistment preparingEnlistment) { preparingEnlistment.Prepared(); }
