@@ -51,7 +51,7 @@ namespace System.Data.SqlServerCe
         public override void Close() { Inner.Close(); }
 
         /// <summary>The SQLite connection that statements run on: while enlisted, the transaction's shared one.</summary>
-        internal SqliteConnection Sqlite { get { return shared != null && !shared.Ended ? shared.Connection : Inner; } }
+        internal SqliteConnection Sqlite { get { return shared != null && shared.Connection.State == ConnectionState.Open ? shared.Connection : Inner; } }
 
         // LINQ to SQL enlists the connection when it opens inside a TransactionScope.
         public override void EnlistTransaction(System.Transactions.Transaction transaction)
@@ -86,7 +86,6 @@ namespace System.Data.SqlServerCe
         private readonly string key;
         internal readonly SqliteConnection Connection;
         private readonly SqliteTransaction transaction;
-        internal bool Ended;
 
         private SharedTransaction(string key, string connectionString)
         {
@@ -131,7 +130,6 @@ namespace System.Data.SqlServerCe
 
         private void End(Enlistment enlistment)
         {
-            Ended = true;
             lock (open)
                 open.Remove(key);
             Connection.Dispose();
