@@ -96,5 +96,15 @@ namespace Locadora.Tests
                 Assert.Equal("", new DvdBLL().GetYouTubeVideo("Filme que não existe"));
             }
         }
+
+        [Fact]
+        public void EmbedVideo_mostra_o_player_do_endereco_do_trailer()
+        {
+            DvdBLL bll = new DvdBLL();
+            Assert.Contains("src=\"http://www.youtube.com/v/abc&rel=1\"", bll.EmbedVideo("http://www.youtube.com/watch?v=abc&feature=related"));
+            Assert.Equal("<embed src=\"http://www.youtube.com/v/abc\">", bll.EmbedVideo("http://www.youtube.com/v/abc"));
+            Assert.Equal("<embed src=\"http://www.youtube.com/v/abc&amp;hl=en\">",
+                bll.EmbedVideo("<object width=\"425\"><param name=\"movie\" value=\"http://www.youtube.com/v/abc&hl=en\"></param><embed src=\"http://www.youtube.com/v/abc&hl=en\" type=\"application/x-shockwave-flash\"></embed></object>"));
+        }
     }
 }

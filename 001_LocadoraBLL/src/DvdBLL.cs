@@ -9,6 +9,7 @@ using Google.GData.Client;
 using IMDBDLL;
 using System.Transactions;
 using System.Security;
+using System.Text.RegularExpressions;
 
 namespace Locadora.BLL
 {
@@ -250,6 +251,7 @@ namespace Locadora.BLL
             manag.parentFunctionCaller = functionCaller;
             manag.parentProgressUpdaterCaller = progressCaller;
             error = false;
+            tituloIMDB = null;
 
           
 
@@ -284,6 +286,7 @@ namespace Locadora.BLL
                 manag.parentFunctionCaller = functionCaller;
                 manag.parentProgressUpdaterCaller = progressCaller;
                 error = false;
+                listaTitulosIMDB = null;
 
                 bool[] fields = { true, true, true, true, true, true, true, true, true, true, true };
                 bool changed = true; //se for false joga a pesquisa para a Web
@@ -412,12 +415,13 @@ namespace Locadora.BLL
 
             if (urlVideo.Contains("<object "))
             {
-                str = urlVideo;
+                // From a pasted embed code only the player's address is kept, rendered as a plain link is.
+                str = "<embed src=\"" + SecurityElement.Escape(Regex.Match(urlVideo, "src=\"([^\"]*)\"").Groups[1].Value) + "\">";
             }
-            else if (urlVideo.Contains("www.youtube.com"))
+            else if (urlVideo.Contains("www.youtube.com") && Regex.IsMatch(urlVideo, "[?&]v="))
             {
                 //http://www.youtube.com/watch?v=MP_OuUA3VE0
-                string codigoVideo = urlVideo.Split('=')[1];
+                string codigoVideo = Regex.Match(urlVideo, "[?&]v=([^&#]*)").Groups[1].Value;
                 string urlYouTube = "<div id=\"video{0}\"><object width=\"425\" height=\"355\"><param name=\"movie\" value=\"http://www.youtube.com/v/{0}&rel=1\"></param><param name=\"wmode\" value=\"transparent\"></param><embed src=\"http://www.youtube.com/v/{0}&rel=1\" type=\"application/x-shockwave-flash\" wmode=\"transparent\" width=\"425\" height=\"355\"></embed></object></div>";
 
                 str = string.Format(urlYouTube, SecurityElement.Escape(codigoVideo));
