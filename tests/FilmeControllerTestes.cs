@@ -79,6 +79,9 @@ namespace Locadora.Tests
             TB_DVD dvd = NovoDvd(dono, "Se7en");
 
             Assert.Contains("Título;", Filme(dono).Edit(dvd.CO_SEQ_DVD, "", "", "", "2.07", "4", "1", "15", "s", "u"));
+            Assert.Contains("Nota 5 &amp; meio fora do intervalo;", Filme(dono).Edit(dvd.CO_SEQ_DVD, "Seven", "", "", "2.07", "5 & meio", "1", "15", "s", "u"));
+            Assert.Equal("Somente o proprietário pode alterar o filme.", Filme(membro).Edit(dvd.CO_SEQ_DVD, "Outro", "", "", "2.07", "4", "1", "15", "s", "u"));
+            Assert.Equal("Se7en", DvdBLL.Listar(dvd.CO_SEQ_DVD).DS_TITULO);
             Assert.Equal("Alterado com sucesso!", Filme(dono).Edit(dvd.CO_SEQ_DVD, "Seven", "Brad Pitt", "David Fincher", "2.07", "4", "2", "15", "Dois detetives", "http://www.youtube.com/watch?v=abc"));
 
             TB_DVD alterado = DvdBLL.Listar(dvd.CO_SEQ_DVD);
@@ -101,6 +104,7 @@ namespace Locadora.Tests
         public void Cadastra_grava_o_dvd_do_membro_e_exige_os_campos()
         {
             Assert.Contains("Usuário;", Filme(dono).Cadastra("", "The Matrix", "", "", "2,16", "5", "2", "9", "", null));
+            Assert.Contains("Nota 5 &amp; meio fora do intervalo;", Filme(dono).Cadastra(dono.CO_USUARIO, "The Matrix", "", "", "2,16", "5 & meio", "2", "9", "", null));
             Assert.Equal(0, DvdBLL.GetTotalDvds());
 
             Assert.Equal("Cadastrado com sucesso!", Filme(dono).Cadastra(dono.CO_USUARIO, "The Matrix", "Keanu Reeves", "Lana Wachowski", "2,16", "5", "2", "9", "Um hacker", null));
@@ -111,6 +115,10 @@ namespace Locadora.Tests
             Assert.Equal(1, dvd.NU_QUANTIDADE);
             Assert.False(dvd.FL_LOCADO);
             Assert.Null(dvd.DS_URL_TRAILER);
+
+            // The disc is the signed-in member's, whatever key the page posts.
+            Filme(membro).Cadastra(dono.CO_USUARIO, "Alien", "", "", "1,57", "4", "1", "1", "", null);
+            Assert.Equal(membro.CO_USUARIO, DvdBLL.Listar("Alien").CO_PROPRIETARIO);
         }
 
         [Fact]
@@ -151,7 +159,8 @@ namespace Locadora.Tests
             UsuarioTOB outro = Membro("outro");
 
             Assert.Equal("Sua solicitação de empréstimo foi enviada com sucesso!", Filme(membro).Locar(dvd.CO_SEQ_DVD, membro.CO_USUARIO, 0));
-            Filme(outro).Locar(dvd.CO_SEQ_DVD, outro.CO_USUARIO, 5);
+            // outro posts membro's key: the reservation is still outro's.
+            Filme(outro).Locar(dvd.CO_SEQ_DVD, membro.CO_USUARIO, 5);
 
             Assert.True(DvdBLL.Listar(dvd.CO_SEQ_DVD).FL_LOCADO);
             Assert.Equal((int)Enumeracao.SituacaoLocacao.Solicitado, LocacaoBLL.ListarByUsuario(membro.CO_USUARIO).Single().ST_LOCACAO);
@@ -212,6 +221,14 @@ namespace Locadora.Tests
             Assert.Equal(2, devolvido.NU_QUANTIDADE);
             Assert.False(devolvido.FL_LOCADO);
             Assert.Equal((int)Enumeracao.SituacaoLocacao.Devolvido, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);
+
+            // A second 5 weighs against both earlier ratings: (5 + 4 * 2) / 3; the comment is the signed-in member's.
+            UsuarioTOB outro = Membro("outro");
+            Filme(outro).Locar(dvd.CO_SEQ_DVD, outro.CO_USUARIO, 0);
+            Filme(outro).Devolve(dvd.CO_SEQ_DVD, "Bom", "5", dono.CO_USUARIO, "4", LocacaoBLL.ListarByUsuario(outro.CO_USUARIO).Single().CO_SEQ_LOCACAO, 2);
+            Assert.Equal(4, DvdBLL.Listar(dvd.CO_SEQ_DVD).NU_NOTA);
+            Assert.Equal(3, DvdBLL.Listar(dvd.CO_SEQ_DVD).NU_QUANTIDADE);
+            Assert.Equal(outro.CO_USUARIO, ComentarioBLL.GetComentarios(0, 10, dvd.CO_SEQ_DVD).Single(c => c.DS_COMENTARIO == "Bom").CO_USUARIO);
         }
 
         [Fact]
@@ -267,6 +284,9 @@ namespace Locadora.Tests
             TB_DVD dvd = NovoDvd(dono, "Se7en");
             TB_LOCACAO locacao = Emprestar(dvd);
 
+            Filme(membro).Aprovar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO);
+            Assert.Equal((int)Enumeracao.SituacaoLocacao.Solicitado, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);
+
             Assert.Equal("Solicitacao", Assert.IsType<RedirectToRouteResult>(Filme(dono).Aprovar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO)).RouteValues["action"]);
 
             Assert.Equal((int)Enumeracao.SituacaoLocacao.Aceito, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);
@@ -278,6 +298,9 @@ namespace Locadora.Tests
         {
             TB_DVD dvd = NovoDvd(dono, "Se7en");
             TB_LOCACAO locacao = Emprestar(dvd);
+
+            Filme(membro).NaoAprovar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO);
+            Assert.Equal((int)Enumeracao.SituacaoLocacao.Solicitado, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);
 
             using (ServidorLocal.ReceptorSmtp())
                 Assert.Equal("Solicitacao", Assert.IsType<RedirectToRouteResult>(Filme(dono).NaoAprovar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO)).RouteValues["action"]);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Web;
 using System.Web.Mvc;
 using Locadora.TOB;
 using System.Web.Security;
@@ -123,7 +124,7 @@ namespace MvcMembership.Controllers
                     }
                     catch (Exception)
                     {
-                        nErros += "Nota " + nota + " fora do intervalo;<br>";
+                        nErros += "Nota " + HttpUtility.HtmlEncode(nota) + " fora do intervalo;<br>";
                     }
 
                 }
@@ -150,6 +151,8 @@ namespace MvcMembership.Controllers
                 }
 
                 Locadora.TOB.TB_DVD objDvd = Locadora.BLL.DvdBLL.Listar(id);
+                if (objDvd.CO_PROPRIETARIO != UsuarioAtual())
+                    throw new Exception("Somente o proprietário pode alterar o filme.");
                 objDvd.DS_TITULO = titulo;
                 objDvd.DS_ATOR_PRINCIPAL = ator;
                 objDvd.DS_DIRETOR = diretor;
@@ -228,7 +231,7 @@ namespace MvcMembership.Controllers
                     }
                     catch (Exception)
                     {
-                        nErros += "Nota " + nota + " fora do intervalo;<br>";
+                        nErros += "Nota " + HttpUtility.HtmlEncode(nota) + " fora do intervalo;<br>";
                     }
 
                 }
@@ -253,7 +256,7 @@ namespace MvcMembership.Controllers
                 objDvd.NU_DURACAO = decimal.Parse(duracao != "" ? duracao.Replace(',', '.') : "0");
                 objDvd.NU_NOTA = int.Parse(nota != "" ? nota : "0");
                 objDvd.CO_TIPO_DVD = int.Parse(tipo);
-                objDvd.CO_PROPRIETARIO = coUsuario;
+                objDvd.CO_PROPRIETARIO = UsuarioAtual();
                 objDvd.NU_QUANTIDADE = 1;
                 objDvd.CO_GENERO = int.Parse(genero);
                 objDvd.DS_SINOPSE = sinopse;
@@ -344,7 +347,7 @@ namespace MvcMembership.Controllers
         {
             try
             {
-
+                coUsuario = UsuarioAtual();
                 Locadora.TOB.TB_DVD objDVD = new Locadora.TOB.TB_DVD();
                 objDVD = Locadora.BLL.DvdBLL.Listar(id);
                 objDVD.FL_LOCADO = true;
@@ -423,13 +426,13 @@ namespace MvcMembership.Controllers
             {
                 Locadora.TOB.TB_DVD objDVD = new Locadora.TOB.TB_DVD();
                 objDVD.CO_SEQ_DVD = id;
-                objDVD.NU_NOTA = (int.Parse(nota.Replace('/', ' ')) + int.Parse(notaAtual)) / (quantidade + 1);
+                objDVD.NU_NOTA = (int.Parse(nota.Replace('/', ' ')) + int.Parse(notaAtual) * quantidade) / (quantidade + 1);
                 objDVD.FL_LOCADO = false;
                 objDVD.NU_QUANTIDADE = quantidade + 1;
 
                 Locadora.BLL.DvdBLL objBLL = new Locadora.BLL.DvdBLL(objDVD);
 
-                objBLL.Devolver(comentario, coUsuario, coLocacao);
+                objBLL.Devolver(comentario, UsuarioAtual(), coLocacao);
 
                 return RedirectToAction("Pesquisar");
 
@@ -557,6 +560,8 @@ namespace MvcMembership.Controllers
                 }
 
                 Locadora.BLL.LocacaoBLL Locacao = new Locadora.BLL.LocacaoBLL();
+                if (Locadora.BLL.DvdBLL.Listar(id).CO_PROPRIETARIO != UsuarioAtual())
+                    throw new Exception("Somente o proprietário pode aprovar a solicitação.");
                 Locacao.Aprovar(id, coLocacao);
 
                 return RedirectToAction("Solicitacao");
@@ -584,6 +589,8 @@ namespace MvcMembership.Controllers
                 Locadora.BLL.LocacaoBLL Locacao = new Locadora.BLL.LocacaoBLL();
 
                 Locadora.TOB.TB_DVD objDVD = Locadora.BLL.DvdBLL.Listar(id);
+                if (objDVD.CO_PROPRIETARIO != UsuarioAtual())
+                    throw new Exception("Somente o proprietário pode negar a solicitação.");
 
                 Locadora.TOB.UsuarioTOB usuarioDono = new Locadora.TOB.UsuarioTOB();
                 Locadora.TOB.UsuarioTOB usuarioSolicitante = new Locadora.TOB.UsuarioTOB();
@@ -740,5 +747,11 @@ namespace MvcMembership.Controllers
         }
 
         private InsertError error = new InsertError();
+
+        // The signed-in member's key; a coUsuario posted by the page is not trusted to be it.
+        private string UsuarioAtual()
+        {
+            return Membership.GetUser(HttpContext.User.Identity.Name).ProviderUserKey.ToString();
+        }
     }
 }
