@@ -82,10 +82,11 @@ namespace Locadora.Tests
             Assert.Contains("Nota 5 &amp; meio fora do intervalo;", Filme(dono).Edit(dvd.CO_SEQ_DVD, "Seven", "", "", "2.07", "5 & meio", "1", "15", "s", "u"));
             Assert.Equal("Somente o proprietário pode alterar o filme.", Filme(membro).Edit(dvd.CO_SEQ_DVD, "Outro", "", "", "2.07", "4", "1", "15", "s", "u"));
             Assert.Equal("Se7en", DvdBLL.Listar(dvd.CO_SEQ_DVD).DS_TITULO);
-            Assert.Equal("Alterado com sucesso!", Filme(dono).Edit(dvd.CO_SEQ_DVD, "Seven", "Brad Pitt", "David Fincher", "2.07", "4", "2", "15", "Dois detetives", "http://www.youtube.com/watch?v=abc"));
+            Assert.Equal("Alterado com sucesso!", Filme(dono).Edit(dvd.CO_SEQ_DVD, "Seven", "Brad Pitt", "David Fincher", "2,07", "4", "2", "15", "Dois detetives", "http://www.youtube.com/watch?v=abc"));
 
             TB_DVD alterado = DvdBLL.Listar(dvd.CO_SEQ_DVD);
             Assert.Equal("Seven", alterado.DS_TITULO);
+            Assert.Equal(2.07m, alterado.NU_DURACAO);
             Assert.Equal(2m, alterado.CO_TIPO_DVD);
             Assert.Equal(15, alterado.CO_GENERO);
         }

@@ -156,7 +156,7 @@ namespace MvcMembership.Controllers
                 objDvd.DS_TITULO = titulo;
                 objDvd.DS_ATOR_PRINCIPAL = ator;
                 objDvd.DS_DIRETOR = diretor;
-                objDvd.NU_DURACAO = decimal.Parse(duracao != "" ? duracao : "0");
+                objDvd.NU_DURACAO = decimal.Parse(duracao != "" ? duracao.Replace(',', '.') : "0");
                 objDvd.NU_NOTA = int.Parse(nota != "" ? nota : "0");
                 objDvd.CO_TIPO_DVD = int.Parse(ddlTipo);
                 objDvd.CO_GENERO = int.Parse(ddlgenero);
