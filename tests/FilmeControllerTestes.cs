@@ -215,6 +215,9 @@ namespace Locadora.Tests
             Assert.True(intacto.FL_LOCADO);
             Assert.Equal((int)Enumeracao.SituacaoLocacao.Solicitado, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);
 
+            Filme(dono).Devolve(dvd.CO_SEQ_DVD, "Tenso", "5", dono.CO_USUARIO, "3", locacao.CO_SEQ_LOCACAO, 1);
+            Assert.True(DvdBLL.Listar(dvd.CO_SEQ_DVD).FL_LOCADO);
+
             RedirectToRouteResult ok = Assert.IsType<RedirectToRouteResult>(Filme(membro).Devolve(dvd.CO_SEQ_DVD, "Tenso", "5", membro.CO_USUARIO, "3", locacao.CO_SEQ_LOCACAO, 1));
             Assert.Equal("Pesquisar", ok.RouteValues["action"]);
             TB_DVD devolvido = DvdBLL.Listar(dvd.CO_SEQ_DVD);
@@ -237,6 +240,9 @@ namespace Locadora.Tests
         {
             TB_DVD dvd = NovoDvd(dono, "Se7en");
             TB_LOCACAO locacao = Emprestar(dvd);
+
+            Filme(dono).Cancelar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO);
+            Assert.Equal((int)Enumeracao.SituacaoLocacao.Solicitado, LocacaoBLL.Listar(locacao.CO_SEQ_LOCACAO).ST_LOCACAO);
 
             Assert.Equal("Devolucao", Assert.IsType<RedirectToRouteResult>(Filme(membro).Cancelar(dvd.CO_SEQ_DVD, locacao.CO_SEQ_LOCACAO)).RouteValues["action"]);
 

@@ -424,6 +424,8 @@ namespace MvcMembership.Controllers
         {
             try
             {
+                if (Locadora.BLL.LocacaoBLL.Listar(coLocacao).CO_USUARIO != UsuarioAtual())
+                    throw new Exception("Somente quem pegou o filme pode devolvê-lo.");
                 Locadora.TOB.TB_DVD objDVD = new Locadora.TOB.TB_DVD();
                 objDVD.CO_SEQ_DVD = id;
                 objDVD.NU_NOTA = (int.Parse(nota.Replace('/', ' ')) + int.Parse(notaAtual) * quantidade) / (quantidade + 1);
@@ -458,6 +460,8 @@ namespace MvcMembership.Controllers
                 }
 
                 Locadora.BLL.LocacaoBLL Locacao = new Locadora.BLL.LocacaoBLL();
+                if (Locadora.BLL.LocacaoBLL.Listar(coLocacao).CO_USUARIO != UsuarioAtual())
+                    throw new Exception("Somente quem solicitou pode cancelar a solicitação.");
                 Locacao.Cancelar(id, coLocacao);
 
                 return RedirectToAction("Devolucao");
