@@ -415,7 +415,7 @@ namespace Locadora.BLL
 
             if (urlVideo.Contains("<object "))
             {
-                // From a pasted embed code only the player's address is kept, rendered as a plain link is.
+                // From a pasted embed code only the player's address is kept, embedded as any other address is.
                 str = "<embed src=\"" + SecurityElement.Escape(Regex.Match(urlVideo, "src=\"([^\"]*)\"").Groups[1].Value) + "\">";
             }
             else if (urlVideo.Contains("www.youtube.com") && Regex.IsMatch(urlVideo, "[?&]v="))
