@@ -424,7 +424,8 @@ namespace MvcMembership.Controllers
         {
             try
             {
-                if (Locadora.BLL.LocacaoBLL.Listar(coLocacao).CO_USUARIO != UsuarioAtual())
+                coUsuario = UsuarioAtual();
+                if (Locadora.BLL.LocacaoBLL.Listar(coLocacao).CO_USUARIO != coUsuario)
                     throw new Exception("Somente quem pegou o filme pode devolvê-lo.");
                 Locadora.TOB.TB_DVD objDVD = new Locadora.TOB.TB_DVD();
                 objDVD.CO_SEQ_DVD = id;
@@ -434,7 +435,7 @@ namespace MvcMembership.Controllers
 
                 Locadora.BLL.DvdBLL objBLL = new Locadora.BLL.DvdBLL(objDVD);
 
-                objBLL.Devolver(comentario, UsuarioAtual(), coLocacao);
+                objBLL.Devolver(comentario, coUsuario, coLocacao);
 
                 return RedirectToAction("Pesquisar");
 
