@@ -90,9 +90,8 @@ namespace Locadora.BLL
                         //Enviar email
                         StringBuilder sb = new StringBuilder();
                         sb.Append("Prezado " + proprietario.DS_NOME + ", ");
-                        var tituloDvd = this.m_tb_dvd.DS_TITULO;
                         sb.Append(string.Format("seu colega {0} está solicitando o filme {1}, entre no DVD Share e libere o emprestimo antes de emprestar o DVD",
-                            solicitante.DS_NOME, tituloDvd));
+                            solicitante.DS_NOME, this.m_tb_dvd.DS_TITULO));
 
                         EmailBLL email = new EmailBLL();
                         email.SpeedMail(solicitante.DS_EMAIL, proprietario.DS_EMAIL, "DVD Share - Solicitação!", sb.ToString());
@@ -178,7 +177,7 @@ namespace Locadora.BLL
                     l.CO_DVD = this.m_tb_dvd.CO_SEQ_DVD;
                     l.CO_USUARIO = solicitante.CO_USUARIO;
                     l.DT_LOCACAO = DateTime.Now;
-                    l.ST_LOCACAO = 5;
+                    l.ST_LOCACAO = (int)Enumeracao.SituacaoLocacao.Reserva;
 
                     LocacaoBLL loc = new LocacaoBLL(l);
                     loc.Inserir();
@@ -190,9 +189,8 @@ namespace Locadora.BLL
                         //Enviar email
                         StringBuilder sb = new StringBuilder();
                         sb.Append("Prezado " + proprietario.DS_NOME + ", ");
-                        var tituloDvd = this.m_tb_dvd.DS_TITULO;
                         sb.Append(string.Format("seu colega {0} está solicitando reserva do filme {1}. Logo que disponível, entre no DVD Share e libere o empréstimo antes de emprestar o DVD",
-                            solicitante.DS_NOME, tituloDvd));
+                            solicitante.DS_NOME, this.m_tb_dvd.DS_TITULO));
 
                         EmailBLL email = new EmailBLL();
                         email.SpeedMail(solicitante.DS_EMAIL, proprietario.DS_EMAIL, "DVD Share - Solicitação!", sb.ToString());
@@ -260,8 +258,7 @@ namespace Locadora.BLL
             int startSeas = 0;
             int endSeas = 0;
 
-            int nActors = 5;
-            nActors = -1; //Todos
+            int nActors = -1; //Todos
 
             manag.Fields = fields;
             manag.Media = media;
@@ -278,8 +275,7 @@ namespace Locadora.BLL
             functionCaller += new functionCall(processResult);
             errorCaller += new errorCall(errorHandler);
             progressCaller += new progressCall(progressUpdater);
-            string a = titulo;
-            if (a != "")
+            if (titulo != "")
             {
                 manag = new IMDbManager();
                 manag.parentErrorCaller = errorCaller;
@@ -293,11 +289,10 @@ namespace Locadora.BLL
                 int searchIn = 0;
                 int searchTypeM = 0, searchTypeL = 0;
                 int type = 0;
-                int searchTypeN = 5;
+                int searchTypeN = -1;
                 if (!changed) type = 1;
-                searchTypeN = -1;
 
-                manag.IMDbSearch(type, a, searchIn, searchTypeN, searchTypeL, searchTypeM, fields);
+                manag.IMDbSearch(type, titulo, searchIn, searchTypeN, searchTypeL, searchTypeM, fields);
             }
 
             return listaTitulosIMDB;

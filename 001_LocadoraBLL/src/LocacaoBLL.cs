@@ -70,14 +70,14 @@ namespace Locadora.BLL
             DAL.LocacaoDAL.LiberarReserva(coDvd);
         }
 
-        public static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(string p)
+        public static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(string coUsuario)
         {
-            return DAL.LocacaoDAL.IqueryableListarSolicitadoParaUsuario(p);
+            return DAL.LocacaoDAL.IqueryableListarSolicitadoParaUsuario(coUsuario);
         }
 
-        public void Aprovar(decimal p, decimal coLocacao)
+        public void Aprovar(decimal id, decimal coLocacao)
         {
-            DAL.LocacaoDAL.Aprovar(p, coLocacao);
+            DAL.LocacaoDAL.Aprovar(id, coLocacao);
         }
 
         public void NaoAprovar(decimal id, decimal coLocacao, UsuarioTOB proprietario, UsuarioTOB solicitante)
@@ -93,10 +93,8 @@ namespace Locadora.BLL
 
                     TB_DVD dvd = DvdBLL.Listar(id);
                     StringBuilder sb = new StringBuilder();
-                    var nome = solicitante.DS_NOME;
-                    sb.Append("Prezado " + nome + ", ");
-                    var tituloDvd = dvd.DS_TITULO;
-                    sb.Append("A solicitação do Filme: " + tituloDvd);
+                    sb.Append("Prezado " + solicitante.DS_NOME + ", ");
+                    sb.Append("A solicitação do Filme: " + dvd.DS_TITULO);
                     sb.Append(" foi negada");
 
                     EmailBLL email = new EmailBLL();
@@ -110,14 +108,14 @@ namespace Locadora.BLL
             }
         }
 
-        public static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(int start, int offset, string p)
+        public static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(int start, int offset, string coUsuario)
         {
-            return DAL.LocacaoDAL.IqueryableListarSolicitadoParaUsuario(start, offset, p);
+            return DAL.LocacaoDAL.IqueryableListarSolicitadoParaUsuario(start, offset, coUsuario);
         }
 
-        public static int GetTotalLocacoes(string p)
+        public static int GetTotalLocacoes(string coUsuario)
         {
-            return DAL.LocacaoDAL.GetTotalLocacoes(p);
+            return DAL.LocacaoDAL.GetTotalLocacoes(coUsuario);
         }
 
         public void Cancelar(decimal id, decimal coLocacao)
@@ -139,9 +137,9 @@ namespace Locadora.BLL
             }
         }
 
-        internal static List<TB_LOCACAO> ListarReservaByUsuario(string p)
+        internal static List<TB_LOCACAO> ListarReservaByUsuario(string idUsuario)
         {
-            return DAL.LocacaoDAL.ListarReservaByUsuario(p);
+            return DAL.LocacaoDAL.ListarReservaByUsuario(idUsuario);
         }
     }
 }

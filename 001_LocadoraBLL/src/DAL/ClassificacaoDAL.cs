@@ -10,12 +10,12 @@ namespace Locadora.BLL.DAL
         internal static int GetTotalClassificacao(string id)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            int select = (from c in dc.TB_CLASSIFICACAOs
-                          where c.GD_USUARIO == id
-                          select (c)).Count();
+            int total = (from c in dc.TB_CLASSIFICACAOs
+                         where c.GD_USUARIO == id
+                         select (c)).Count();
 
             dc.Dispose();
-            return select;
+            return total;
         }
 
         internal static List<TB_CLASSIFICACAO> GetClassificacao(int start, int offset, string id)
@@ -49,23 +49,23 @@ namespace Locadora.BLL.DAL
         internal static int GetTotalClassificacaoPos(string id)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            int select = (from c in dc.TB_CLASSIFICACAOs
-                          where c.GD_USUARIO == id && c.TP_CLASSIFICACAO == true
-                          select (c)).Count();
+            int total = (from c in dc.TB_CLASSIFICACAOs
+                         where c.GD_USUARIO == id && c.TP_CLASSIFICACAO == true
+                         select (c)).Count();
 
             dc.Dispose();
-            return select;
+            return total;
         }
 
         internal static int GetTotalClassificacaoNeg(string id)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            int select = (from c in dc.TB_CLASSIFICACAOs
-                          where c.GD_USUARIO == id && c.TP_CLASSIFICACAO == false
-                          select (c)).Count();
+            int total = (from c in dc.TB_CLASSIFICACAOs
+                         where c.GD_USUARIO == id && c.TP_CLASSIFICACAO == false
+                         select (c)).Count();
 
             dc.Dispose();
-            return select;
+            return total;
         }
     }
 }

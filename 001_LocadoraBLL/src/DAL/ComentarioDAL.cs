@@ -9,12 +9,12 @@ namespace Locadora.BLL.DAL
         internal static int GetTotalComentarios(decimal coDvd)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            int select = (from c in dc.TB_COMENTARIOs
-                          where c.CO_DVD == coDvd
-                          select (c)).Count();
+            int total = (from c in dc.TB_COMENTARIOs
+                         where c.CO_DVD == coDvd
+                         select (c)).Count();
 
             dc.Dispose();
-            return select;
+            return total;
         }
 
         internal static List<TB_COMENTARIO> GetComentarios(int start, int offset, decimal coDvd)

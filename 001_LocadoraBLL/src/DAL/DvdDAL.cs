@@ -27,8 +27,7 @@ namespace Locadora.BLL.DAL
 
             // First throws InvalidOperationException when no disc has this id; callers get an
             // exception, not null.
-            var boo = cont.TB_DVDs.Where(c => c.CO_SEQ_DVD == id).First();
-            return boo;
+            return cont.TB_DVDs.Where(c => c.CO_SEQ_DVD == id).First();
         }
 
         internal static TB_DVD Listar(string nome)
@@ -36,8 +35,7 @@ namespace Locadora.BLL.DAL
 
             var cont = new DataClassesDataContext();
 
-            var boo = cont.TB_DVDs.Where(c => c.DS_TITULO == nome).First();
-            return boo;
+            return cont.TB_DVDs.Where(c => c.DS_TITULO == nome).First();
 
         }
 
@@ -75,11 +73,11 @@ namespace Locadora.BLL.DAL
             cont.Dispose();
         }
 
-        internal static void Inserir(TB_DVD m_tb_dvd)
+        internal static void Inserir(TB_DVD tb)
         {
             var cont = new DataClassesDataContext();
 
-            cont.TB_DVDs.InsertOnSubmit(m_tb_dvd);
+            cont.TB_DVDs.InsertOnSubmit(tb);
             cont.SubmitChanges();
             cont.Dispose();
         }
@@ -100,20 +98,18 @@ namespace Locadora.BLL.DAL
             // ToDictionary throws if two groups share a key; titles are already grouped, so each
             // title appears once. Titles with no rentals are absent because the join is an inner
             // join.
-            var result = q.ToDictionary(d => d.DVD, d => d.Locacoes);
-
-            return result;
+            return q.ToDictionary(d => d.DVD, d => d.Locacoes);
         }
 
         internal static List<TB_DVD> ListarByCoUsuario(string coUsuario)
         {
             var cont = new DataClassesDataContext();
 
-            // Rentals with ST_LOCACAO 4 are excluded; a disc appears once per matching rental, so
+            // Returned rentals are excluded; a disc appears once per matching rental, so
             // duplicates are possible.
             var q = from c in cont.TB_DVDs
                     join l in cont.TB_LOCACAOs on c.CO_SEQ_DVD equals l.CO_DVD
-                    where l.ST_LOCACAO != 4 && l.CO_USUARIO == coUsuario
+                    where l.ST_LOCACAO != (int)Enumeracao.SituacaoLocacao.Devolvido && l.CO_USUARIO == coUsuario
                     select c;
 
             // Enumerating q here runs the query once, and ToList below runs it again, so the
@@ -154,18 +150,16 @@ namespace Locadora.BLL.DAL
         {
             var cont = new DataClassesDataContext();
 
-            var badQuery = cont.TB_DVDs.Skip(start).Take(offset);
-
-            return badQuery.ToList<TB_DVD>();
+            return cont.TB_DVDs.Skip(start).Take(offset).ToList<TB_DVD>();
         }
 
-        internal static void UpdateFlagLocacao(decimal id, bool p)
+        internal static void UpdateFlagLocacao(decimal id, bool locado)
         {
             var cont = new DataClassesDataContext();
 
             var dvd = cont.TB_DVDs.Where(c => c.CO_SEQ_DVD == id).First();
 
-            dvd.FL_LOCADO = p;
+            dvd.FL_LOCADO = locado;
             cont.SubmitChanges();
             cont.Dispose();
         }

@@ -49,9 +49,9 @@ namespace Locadora.BLL.DAL
         internal static TB_LOCACAO Listar(decimal? id)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            TB_LOCACAO select = dc.TB_LOCACAOs.Where(c => c.CO_SEQ_LOCACAO == id).FirstOrDefault();
+            TB_LOCACAO locacao = dc.TB_LOCACAOs.Where(c => c.CO_SEQ_LOCACAO == id).FirstOrDefault();
             dc.Dispose();
-            return select;
+            return locacao;
         }
 
         internal static List<TB_LOCACAO> ListarByUsuario(string idUsuario)
@@ -87,10 +87,10 @@ namespace Locadora.BLL.DAL
             return Retorno(dc, dc.TB_LOCACAOs.Where(c => c.CO_DVD == idDvd));
         }
 
-        internal static List<TB_LOCACAO> ListarReservaByUsuario(string p)
+        internal static List<TB_LOCACAO> ListarReservaByUsuario(string idUsuario)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            return Retorno(dc, dc.TB_LOCACAOs.Where(c => c.CO_USUARIO == p && c.ST_LOCACAO == Reserva));
+            return Retorno(dc, dc.TB_LOCACAOs.Where(c => c.CO_USUARIO == idUsuario && c.ST_LOCACAO == Reserva));
         }
 
         internal static void Inserir(TB_LOCACAO tb)
@@ -156,20 +156,20 @@ namespace Locadora.BLL.DAL
             dc.Dispose();
         }
 
-        private static IQueryable<TB_LOCACAO> SolicitadoParaUsuario(DataClassesDataContext dc, string p)
+        private static IQueryable<TB_LOCACAO> SolicitadoParaUsuario(DataClassesDataContext dc, string coUsuario)
         {
-            return dc.TB_LOCACAOs.Where(c => c.TB_DVD.CO_PROPRIETARIO == p);
+            return dc.TB_LOCACAOs.Where(c => c.TB_DVD.CO_PROPRIETARIO == coUsuario);
         }
 
-        internal static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(string p)
+        internal static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(string coUsuario)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            return Retorno(dc, SelectLocacaoTOB(SolicitadoParaUsuario(dc, p)));
+            return Retorno(dc, SelectLocacaoTOB(SolicitadoParaUsuario(dc, coUsuario)));
         }
 
-        internal static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(int start, int offset, string p)
+        internal static List<LocacaoTOB> IqueryableListarSolicitadoParaUsuario(int start, int offset, string coUsuario)
         {
-            List<LocacaoTOB> todas = IqueryableListarSolicitadoParaUsuario(p);
+            List<LocacaoTOB> todas = IqueryableListarSolicitadoParaUsuario(coUsuario);
             if (todas == null)
                 return null;
             // This dialect pages only single-table queries, so the joined rows are paged here.
@@ -177,12 +177,12 @@ namespace Locadora.BLL.DAL
             return retorno.Count > 0 ? retorno : null;
         }
 
-        internal static int GetTotalLocacoes(string p)
+        internal static int GetTotalLocacoes(string coUsuario)
         {
             DataClassesDataContext dc = new DataClassesDataContext();
-            int select = SolicitadoParaUsuario(dc, p).Count();
+            int total = SolicitadoParaUsuario(dc, coUsuario).Count();
             dc.Dispose();
-            return select;
+            return total;
         }
     }
 }
