@@ -43,15 +43,15 @@ namespace MvcMembership.Controllers
             pagination.PrevLink = "<<";
             pagination.NextLink = ">>";
 
-            string asdf = pagination.GetPageLinks();
+            string links = pagination.GetPageLinks();
 
             int offset = (nPage - 1) * pagination.PerPage;
             int limit = pagination.PerPage;
-            List<Locadora.TOB.TB_DVD> users = Locadora.BLL.DvdBLL.GetDvds(offset, limit);
+            List<Locadora.TOB.TB_DVD> dvds = Locadora.BLL.DvdBLL.GetDvds(offset, limit);
 
             ViewData["totalUsers"] = totalRow;
-            ViewData["users"] = users;
-            ViewData["pageLinks"] = asdf;
+            ViewData["users"] = dvds;
+            ViewData["pageLinks"] = links;
             
             return View();
         }
@@ -105,8 +105,8 @@ namespace MvcMembership.Controllers
                 }
                 else
                 {
-                    decimal sdf = new decimal(0);
-                    if (!decimal.TryParse(duracao, out sdf))
+                    decimal valorDuracao = new decimal(0);
+                    if (!decimal.TryParse(duracao, out valorDuracao))
                     {
                         nErros += "Duração não possue valor válido;<br>";
                     }
@@ -212,8 +212,8 @@ namespace MvcMembership.Controllers
                 }
                 else
                 {
-                    decimal sdf = new decimal(0);
-                    if (!decimal.TryParse(duracao, out sdf))
+                    decimal valorDuracao = new decimal(0);
+                    if (!decimal.TryParse(duracao, out valorDuracao))
                     {
                         nErros += "Duração não possue valor válido;<br>";
                     }
@@ -300,23 +300,23 @@ namespace MvcMembership.Controllers
             ViewData["Sinopse"] = objDvd.DS_SINOPSE;
             ViewData["UrlTraler"] = objDvd.DS_URL_TRAILER;
             ViewData["TextoSubmit"] = "Solicitar";
-            ViewData["Situacao"] = 0;
+            ViewData["Situacao"] = (int)Enumeracao.SituacaoLocacao.Solicitado;
 
-            Locadora.BLL.DvdBLL mvc = new Locadora.BLL.DvdBLL();
+            Locadora.BLL.DvdBLL objBLL = new Locadora.BLL.DvdBLL();
 
             if (objDvd.FL_LOCADO)
             {
-                ViewData["Situacao"] = 5; //locado
+                ViewData["Situacao"] = (int)Enumeracao.SituacaoLocacao.Reserva; //locado
                 ViewData["TextoSubmit"] = "Reservar";
             }
             
             if (objDvd.DS_URL_TRAILER == null)
             {
-                ViewData["YouTube"] = mvc.GetYouTubeVideo(objDvd.DS_TITULO);
+                ViewData["YouTube"] = objBLL.GetYouTubeVideo(objDvd.DS_TITULO);
             }
             else
             {
-                ViewData["YouTube"] = mvc.EmbedVideo(objDvd.DS_URL_TRAILER);
+                ViewData["YouTube"] = objBLL.EmbedVideo(objDvd.DS_URL_TRAILER);
             }
 
             return View();
@@ -348,26 +348,25 @@ namespace MvcMembership.Controllers
             try
             {
                 coUsuario = UsuarioAtual();
-                Locadora.TOB.TB_DVD objDVD = new Locadora.TOB.TB_DVD();
-                objDVD = Locadora.BLL.DvdBLL.Listar(id);
+                Locadora.TOB.TB_DVD objDVD = Locadora.BLL.DvdBLL.Listar(id);
                 objDVD.FL_LOCADO = true;
 
                 Locadora.BLL.DvdBLL objBLL = new Locadora.BLL.DvdBLL(objDVD);
-                Locadora.TOB.UsuarioTOB usuarioLocado = new Locadora.TOB.UsuarioTOB();
-                Locadora.TOB.UsuarioTOB usuarioLocaQuerAlugar = new Locadora.TOB.UsuarioTOB();
+                Locadora.TOB.UsuarioTOB usuarioDono = new Locadora.TOB.UsuarioTOB();
+                Locadora.TOB.UsuarioTOB usuarioSolicitante = new Locadora.TOB.UsuarioTOB();
 
-                usuarioLocado.CO_USUARIO = objDVD.CO_PROPRIETARIO;
-                usuarioLocado.DS_NOME = Membership.GetUser(new Guid(objDVD.CO_PROPRIETARIO)).UserName;
-                usuarioLocado.DS_EMAIL = Membership.GetUser(new Guid(objDVD.CO_PROPRIETARIO)).Email;
+                usuarioDono.CO_USUARIO = objDVD.CO_PROPRIETARIO;
+                usuarioDono.DS_NOME = Membership.GetUser(new Guid(objDVD.CO_PROPRIETARIO)).UserName;
+                usuarioDono.DS_EMAIL = Membership.GetUser(new Guid(objDVD.CO_PROPRIETARIO)).Email;
 
-                usuarioLocaQuerAlugar.CO_USUARIO = coUsuario;
-                usuarioLocaQuerAlugar.DS_NOME = Membership.GetUser(new Guid(coUsuario)).UserName;
-                usuarioLocaQuerAlugar.DS_EMAIL = Membership.GetUser(new Guid(coUsuario)).Email;
+                usuarioSolicitante.CO_USUARIO = coUsuario;
+                usuarioSolicitante.DS_NOME = Membership.GetUser(new Guid(coUsuario)).UserName;
+                usuarioSolicitante.DS_EMAIL = Membership.GetUser(new Guid(coUsuario)).Email;
 
-                if (situacao != 5) //locado
-                    objBLL.AlugarFilme(usuarioLocado, usuarioLocaQuerAlugar);
+                if (situacao != (int)Enumeracao.SituacaoLocacao.Reserva) //locado
+                    objBLL.AlugarFilme(usuarioDono, usuarioSolicitante);
                 else
-                    objBLL.ReservarFilme(usuarioLocado, usuarioLocaQuerAlugar);
+                    objBLL.ReservarFilme(usuarioDono, usuarioSolicitante);
 
                 return "Sua solicitação de empréstimo foi enviada com sucesso!"; 
             }
@@ -390,7 +389,7 @@ namespace MvcMembership.Controllers
 
             ViewData["Title"] = "Devolver Filme";
 
-            List<Locadora.TOB.LocacaoTOB> locacoes = Locadora.BLL.LocacaoBLL.IqueryableListarLocadoByUsuario((user.ProviderUserKey.ToString()));
+            List<Locadora.TOB.LocacaoTOB> locacoes = Locadora.BLL.LocacaoBLL.IqueryableListarLocadoByUsuario(user.ProviderUserKey.ToString());
             ViewData["totalUsers"] = locacoes != null ? locacoes.Count : 0;
             
             return View(locacoes);
@@ -460,10 +459,10 @@ namespace MvcMembership.Controllers
                     ViewData["ErrorMessage"] = error.ErrorMessage;
                 }
 
-                Locadora.BLL.LocacaoBLL Locacao = new Locadora.BLL.LocacaoBLL();
+                Locadora.BLL.LocacaoBLL objBLL = new Locadora.BLL.LocacaoBLL();
                 if (Locadora.BLL.LocacaoBLL.Listar(coLocacao).CO_USUARIO != UsuarioAtual())
                     throw new Exception("Somente quem solicitou pode cancelar a solicitação.");
-                Locacao.Cancelar(id, coLocacao);
+                objBLL.Cancelar(id, coLocacao);
 
                 return RedirectToAction("Devolucao");
 
@@ -503,11 +502,11 @@ namespace MvcMembership.Controllers
 
             int offset = (nPage - 1) * pagination.PerPage;
             int limit = pagination.PerPage;
-            List<Locadora.TOB.TB_COMENTARIO> users = Locadora.BLL.ComentarioBLL.GetComentarios(offset, limit, id);
+            List<Locadora.TOB.TB_COMENTARIO> comentarios = Locadora.BLL.ComentarioBLL.GetComentarios(offset, limit, id);
 
             ViewData["title"] = "Pagination in Asp.Net Mvc";
             ViewData["totalUsers"] = totalRow;
-            ViewData["users"] = users;
+            ViewData["users"] = comentarios;
             ViewData["pageLinks"] = links;
 
             return View();
@@ -564,10 +563,10 @@ namespace MvcMembership.Controllers
                     ViewData["ErrorMessage"] = error.ErrorMessage;
                 }
 
-                Locadora.BLL.LocacaoBLL Locacao = new Locadora.BLL.LocacaoBLL();
+                Locadora.BLL.LocacaoBLL objBLL = new Locadora.BLL.LocacaoBLL();
                 if (Locadora.BLL.DvdBLL.Listar(id).CO_PROPRIETARIO != UsuarioAtual())
                     throw new Exception("Somente o proprietário pode aprovar a solicitação.");
-                Locacao.Aprovar(id, coLocacao);
+                objBLL.Aprovar(id, coLocacao);
 
                 return RedirectToAction("Solicitacao");
 
@@ -591,7 +590,7 @@ namespace MvcMembership.Controllers
                     ViewData["ErrorMessage"] = error.ErrorMessage;
                 }
 
-                Locadora.BLL.LocacaoBLL Locacao = new Locadora.BLL.LocacaoBLL();
+                Locadora.BLL.LocacaoBLL objBLL = new Locadora.BLL.LocacaoBLL();
 
                 Locadora.TOB.TB_DVD objDVD = Locadora.BLL.DvdBLL.Listar(id);
                 if (objDVD.CO_PROPRIETARIO != UsuarioAtual())
@@ -601,7 +600,6 @@ namespace MvcMembership.Controllers
                 Locadora.TOB.UsuarioTOB usuarioSolicitante = new Locadora.TOB.UsuarioTOB();
 
                 usuarioDono.CO_USUARIO = objDVD.CO_PROPRIETARIO;
-                usuarioDono.CO_USUARIO = objDVD.CO_PROPRIETARIO;
                 usuarioDono.DS_NOME = Membership.GetUser(new Guid(objDVD.CO_PROPRIETARIO)).UserName;
                 usuarioDono.DS_EMAIL = Membership.GetUser(new Guid(objDVD.CO_PROPRIETARIO)).Email;
 
@@ -610,7 +608,7 @@ namespace MvcMembership.Controllers
                 usuarioSolicitante.DS_NOME = Membership.GetUser(new Guid(objLOCACAO.CO_USUARIO)).UserName;
                 usuarioSolicitante.DS_EMAIL = Membership.GetUser(new Guid(objLOCACAO.CO_USUARIO)).Email;
 
-                Locacao.NaoAprovar(id, coLocacao, usuarioDono, usuarioSolicitante);
+                objBLL.NaoAprovar(id, coLocacao, usuarioDono, usuarioSolicitante);
 
                 return RedirectToAction("Solicitacao");
 
@@ -626,15 +624,15 @@ namespace MvcMembership.Controllers
 
         public JsonResult ListaFilmeIMDB(string titulo)
         {
-            Locadora.BLL.DvdBLL mvc = new Locadora.BLL.DvdBLL();
-            List<IMDbLink> c = mvc.GetListaFilmeIMDB(titulo);
-            return Json(c);
+            Locadora.BLL.DvdBLL objBLL = new Locadora.BLL.DvdBLL();
+            List<IMDbLink> filmes = objBLL.GetListaFilmeIMDB(titulo);
+            return Json(filmes);
         }
 
         public JsonResult GetInfoFilmeIMDB(string urlFilme)
         {
-            Locadora.BLL.DvdBLL mvc = new Locadora.BLL.DvdBLL();
-            IMDbTitle titulo = mvc.GetInfoFilmeIMDB(urlFilme);
+            Locadora.BLL.DvdBLL objBLL = new Locadora.BLL.DvdBLL();
+            IMDbTitle titulo = objBLL.GetInfoFilmeIMDB(urlFilme);
             return Json(titulo);
         }
 
@@ -669,11 +667,11 @@ namespace MvcMembership.Controllers
 
             int offset = (nPage - 1) * pagination.PerPage;
             int limit = pagination.PerPage;
-            List<Locadora.TOB.TB_CLASSIFICACAO> users = Locadora.BLL.ClassificacaoBLL.GetClassificacao(offset, limit, id);
+            List<Locadora.TOB.TB_CLASSIFICACAO> classificacoes = Locadora.BLL.ClassificacaoBLL.GetClassificacao(offset, limit, id);
 
             ViewData["title"] = "Pagination in Asp.Net Mvc";
             ViewData["totalUsers"] = totalRow;
-            ViewData["users"] = users;
+            ViewData["users"] = classificacoes;
             ViewData["pageLinks"] = links;
             ViewData["Positiva"] = totalRowPos == 0 ? 0 : (totalRowPos * 100) / totalRow;
             ViewData["Negativa"] = totalRowNeg == 0 ? 0 : (totalRowNeg * 100) / totalRow;
